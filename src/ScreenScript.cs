@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Base for panels animated in and out by the GAngui component on the same object; subclasses call
+/// base to run the animation.
+/// </summary>
+public class ScreenScript : MonoBehaviour {
+
+	protected GAngui UIAnimator;
+
+	void Awake() {
+		UIAnimator = GetComponent<GAngui>();
+	}
+	
+	public virtual void showPanel() {
+		UIAnimator.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+	}
+	
+	public virtual void hidePanel() {
+		UIAnimator.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+	}
+}
