@@ -7,17 +7,17 @@ using System.Collections;
 /// </summary>
 public class Demo01_NGUI : MonoBehaviour {
 
-    public GAngui m_Title1;
-    public GAngui m_Title2;
-    public GAngui m_TopBar;
-    public GAngui m_BottomBar;
-    public GAngui m_TopLeft_A;
-    public GAngui m_TopLeft_B;
-    public GAngui m_BottomLeft_A;
-    public GAngui m_BottomLeft_B;
-    public GAngui m_RightBar_A;
-    public GAngui m_RightBar_B;
-    public GAngui m_RightBar_C;
+    public GUIAnimNGUI m_Title1;
+    public GUIAnimNGUI m_Title2;
+    public GUIAnimNGUI m_TopBar;
+    public GUIAnimNGUI m_BottomBar;
+    public GUIAnimNGUI m_TopLeft_A;
+    public GUIAnimNGUI m_TopLeft_B;
+    public GUIAnimNGUI m_BottomLeft_A;
+    public GUIAnimNGUI m_BottomLeft_B;
+    public GUIAnimNGUI m_RightBar_A;
+    public GUIAnimNGUI m_RightBar_B;
+    public GUIAnimNGUI m_RightBar_C;
 
     bool m_TopLeft_IsOn = false;
     bool m_BottomLeft_IsOn = false;

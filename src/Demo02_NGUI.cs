@@ -7,11 +7,11 @@ using System.Collections;
 /// </summary>
 public class Demo02_NGUI : MonoBehaviour {
 
-    public GAngui m_Title1;
-    public GAngui m_Title2;
-    public GAngui m_TopBar;
-    public GAngui m_BottomBar;
-    public GAngui m_Dialog;
+    public GUIAnimNGUI m_Title1;
+    public GUIAnimNGUI m_Title2;
+    public GUIAnimNGUI m_TopBar;
+    public GUIAnimNGUI m_BottomBar;
+    public GUIAnimNGUI m_Dialog;
 
     void Awake()
     {

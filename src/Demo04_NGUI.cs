@@ -7,14 +7,14 @@ using System.Collections;
 /// </summary>
 public class Demo04_NGUI : MonoBehaviour {
 
-    public GAngui m_Title1;
-    public GAngui m_Title2;
-    public GAngui m_TopBar;
-    public GAngui m_BottomBar;
-    public GAngui m_Dialog1;
-    public GAngui m_Dialog2;
-    public GAngui m_Dialog3;
-    public GAngui m_Dialog4;
+    public GUIAnimNGUI m_Title1;
+    public GUIAnimNGUI m_Title2;
+    public GUIAnimNGUI m_TopBar;
+    public GUIAnimNGUI m_BottomBar;
+    public GUIAnimNGUI m_Dialog1;
+    public GUIAnimNGUI m_Dialog2;
+    public GUIAnimNGUI m_Dialog3;
+    public GUIAnimNGUI m_Dialog4;
 
     void Awake()
     {

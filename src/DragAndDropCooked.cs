@@ -26,6 +26,7 @@ public class DragAndDropCooked : UIDragDropItem
 		// costs 5 coins.
 		if (surface.tag == KitchenItemNames.Trash) {
 			GameManager.instance.gameplayScreenScript.takeCoins (5);
+			GameManager.instance.isTrashSomething = true;
 			
 			// Assumes the item sits two levels below its pan; freeing the spot and re-enabling the
 			// collider lets the pan accept a new drop.

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.SocialPlatforms.Impl;
 using Soomla.Store;
 
@@ -63,7 +62,7 @@ public class GameManager : MonoBehaviour {
 
     public TipScreenScript[] tipScreenScript;
 
-    public GAngui storeScreen;
+    public GUIAnimNGUI storeScreen;
 
     #endregion
     #region Audio Fields
@@ -240,7 +239,7 @@ public class GameManager : MonoBehaviour {
                 // range is reached. Clearing showTip stops a tip screen from stacking on top of
                 // that panel.
                 if (PlayerPrefs.GetInt("fastFoodItems", 0) == 0) {
-                    itemUnlockedScreenScript.itemSprite.name = "FastFoodbakery icon";
+                    itemUnlockedScreenScript.itemSprite.spriteName = "FastFoodbakery icon";
                     itemUnlockedScreenScript.showPanel();
                     PlayerPrefs.SetInt("fastFoodItems", 1);
                     showTip = false;
@@ -257,7 +256,7 @@ public class GameManager : MonoBehaviour {
                 fastFoodItems.CopyTo(ordersList, (fastFoodBakeryItems.Length) * 2);
                 fastFoodSeaFoodItems.CopyTo(ordersList, (fastFoodBakeryItems.Length) * 3);
                 if (PlayerPrefs.GetInt("fastFoodSeaFoodItems", 0) == 0) {
-                    itemUnlockedScreenScript.itemSprite.name = "FastFoodseafood icon";
+                    itemUnlockedScreenScript.itemSprite.spriteName = "FastFoodseafood icon";
                     itemUnlockedScreenScript.showPanel();
                     PlayerPrefs.SetInt("fastFoodSeaFoodItems", 1);
                     showTip = false;
@@ -275,7 +274,7 @@ public class GameManager : MonoBehaviour {
                 fastFoodSeaFoodItems.CopyTo(ordersList, (fastFoodBakeryItems.Length) * 3);
                 fastFoodVegetablesItems.CopyTo(ordersList, (fastFoodBakeryItems.Length) * 4);
                 if (PlayerPrefs.GetInt("fastFoodVegetablesItems", 0) == 0) {
-                    itemUnlockedScreenScript.itemSprite.name = "FastFoodveges icon";
+                    itemUnlockedScreenScript.itemSprite.spriteName = "FastFoodveges icon";
                     itemUnlockedScreenScript.showPanel();
                     PlayerPrefs.SetInt("fastFoodVegetablesItems", 1);
                     showTip = false;
@@ -305,7 +304,7 @@ public class GameManager : MonoBehaviour {
                 breakfastJuicesItems.CopyTo(ordersList, breakfastBakeryItems.Length);
                 breakfastBreadItems.CopyTo(ordersList, (breakfastBakeryItems.Length) * 2);
                 if (PlayerPrefs.GetInt("breakfastBreadItems", 0) == 0) {
-                    itemUnlockedScreenScript.itemSprite.name = "bread icon";
+                    itemUnlockedScreenScript.itemSprite.spriteName = "bread icon";
                     itemUnlockedScreenScript.showPanel();
                     PlayerPrefs.SetInt("breakfastBreadItems", 1);
                     showTip = false;
@@ -322,7 +321,7 @@ public class GameManager : MonoBehaviour {
                 breakfastBreadItems.CopyTo(ordersList, (breakfastBakeryItems.Length) * 2);
                 breakfastFruitsItems.CopyTo(ordersList, (breakfastBakeryItems.Length) * 3);
                 if (PlayerPrefs.GetInt("breakfastFruitsItems", 0) == 0) {
-                    itemUnlockedScreenScript.itemSprite.name = "fruits icon";
+                    itemUnlockedScreenScript.itemSprite.spriteName = "fruits icon";
                     itemUnlockedScreenScript.showPanel();
                     PlayerPrefs.SetInt("breakfastFruitsItems", 1);
                     showTip = false;
@@ -340,7 +339,7 @@ public class GameManager : MonoBehaviour {
                 breakfastFruitsItems.CopyTo(ordersList, (breakfastBakeryItems.Length) * 3);
                 breakfastEggAndBaconItems.CopyTo(ordersList, (breakfastBakeryItems.Length) * 4);
                 if (PlayerPrefs.GetInt("breakfastEggAndBaconItems", 0) == 0) {
-                    itemUnlockedScreenScript.itemSprite.name = "eggsAndMeatIcon";
+                    itemUnlockedScreenScript.itemSprite.spriteName = "eggsAndMeatIcon";
                     itemUnlockedScreenScript.showPanel();
                     PlayerPrefs.SetInt("breakfastEggAndBaconItems", 1);
                     showTip = false;
@@ -994,6 +993,7 @@ public class GameManager : MonoBehaviour {
     void autoTrashReached(GameObject go) {
         // Every trashed item costs 5 coins and is then destroyed.
         gameplayScreenScript.takeCoins(5);
+        isTrashSomething = true;
         NGUITools.Destroy(go);
     }
 

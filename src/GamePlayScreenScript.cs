@@ -86,7 +86,7 @@ public class GamePlayScreenScript: ScreenScript
             // With a zero balance the press does nothing at all, not even feedback.
             if (StoreInventory.GetItemBalance(Assets.AUTO_TRASH_ID) > 0)
             {
-                ConsoliPELDERIXUtills.logScreen("AutoTrashActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
+                ConsoliGSSUtills.logScreen("AutoTrashActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
                 GameManager.instance.isAutoTrashActivated = true;
                 // The flag is set before the item is taken, so the effect is on even if taking the
                 // item fails.
@@ -102,7 +102,7 @@ public class GamePlayScreenScript: ScreenScript
         }
         else
         {
-            ConsoliPELDERIXUtills.logScreen("AutoTrashActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
+            ConsoliGSSUtills.logScreen("AutoTrashActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
             GameManager.instance.isAutoTrashActivated = true;
             autoTrash.GetComponent<BoxCollider>().enabled=false;
             autoTrash.GetComponent<UIButton>().enabled=false;
@@ -120,7 +120,7 @@ public class GamePlayScreenScript: ScreenScript
         {
             if (StoreInventory.GetItemBalance(Assets.TIME_STOP_ID) > 0)
             {
-                ConsoliPELDERIXUtills.logScreen("TimeStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
+                ConsoliGSSUtills.logScreen("TimeStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
                 // The button stays locked until timeStopRoutine re-enables it 20 seconds later,
                 // which blocks a second freeze from stacking.
                 StoreInventory.TakeItem(Assets.TIME_STOP_ID, 1);
@@ -146,7 +146,7 @@ public class GamePlayScreenScript: ScreenScript
         }
         else
         {
-            ConsoliPELDERIXUtills.logScreen("TimeStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
+            ConsoliGSSUtills.logScreen("TimeStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
             timeStop.GetComponent<BoxCollider>().enabled=false;
             timeStop.GetComponent<UIButton>().enabled=false;
             timeStop.GetComponent<UIButton>().enabled=true;
@@ -174,7 +174,7 @@ public class GamePlayScreenScript: ScreenScript
         {
             if (StoreInventory.GetItemBalance(Assets.AUTO_SHUTDOWN_ID) > 0)
             {
-                ConsoliPELDERIXUtills.logScreen("AutoStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
+                ConsoliGSSUtills.logScreen("AutoStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
                 GameManager.instance.isAutoStopActivated = true;
                 StoreInventory.TakeItem(Assets.AUTO_SHUTDOWN_ID, 1);
                 autoShutdown.GetComponent<BoxCollider>().enabled=false;
@@ -194,7 +194,7 @@ public class GamePlayScreenScript: ScreenScript
         }
         else
         {
-            ConsoliPELDERIXUtills.logScreen("AutoStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
+            ConsoliGSSUtills.logScreen("AutoStopActivated " + GameManager.instance.gameMode + " " + GameManager.instance.levelNo);
             GameManager.instance.isAutoStopActivated = true;
             autoShutdown.GetComponent<BoxCollider>().enabled=false;
             autoShutdown.GetComponent<UIButton>().enabled=false;

@@ -48,14 +48,14 @@ public class InfoPanelScript: ScreenScript
     public void watchVideo()
     {
         GameManager.instance.watchVideoString = "coins";
-        ConsoliPELDERIXUtills.showAd(4);
-        ConsoliPELDERIXUtills.logScreen("WatchVideoGamePlay");
+        ConsoliGSSUtills.showAd(4);
+        ConsoliGSSUtills.logScreen("WatchVideoGamePlay");
         showOtherButtons = false;
     }
 
     public void openStore()
     {
-        ConsoliPELDERIXUtills.logScreen("StoreGamePlayOpened");
+        ConsoliGSSUtills.logScreen("StoreGamePlayOpened");
         GameManager.instance.storeScreen.MoveIn (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         GameManager.instance.storeScreen.gameObject.GetComponent<StoreScreenScript>().OpenCoins();
         if(showOtherButtons){

@@ -50,7 +50,7 @@ public class LevelCompleteScreenScript : ScreenScript
 		if (GameManager.instance.levelNo == 1 || GameManager.instance.levelNo == 2 || GameManager.instance.levelNo == 3) {
 			for (int i = 0; i < 3; i++) {					 
 				stars [i].SetActive (true);
-				stars [i].GetComponent<GAngui> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
+				stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 				yield return new WaitForSeconds(0.5f);
 			}
             int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
@@ -66,7 +66,7 @@ public class LevelCompleteScreenScript : ScreenScript
 			if (temp > 20) {
 				for (int i = 0; i < 2; i++) {					 
 					stars [i].SetActive (true);
-						stars [i].GetComponent<GAngui> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
+						stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 					
 						yield return new WaitForSeconds(0.5f);
 				}
@@ -76,7 +76,7 @@ public class LevelCompleteScreenScript : ScreenScript
 			} else {
 				for (int i = 0; i < 1; i++) {				 
 					stars [i].SetActive (true);
-						stars [i].GetComponent<GAngui> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
+						stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 					
 						yield return new WaitForSeconds(0.5f);
 				}
@@ -92,7 +92,7 @@ public class LevelCompleteScreenScript : ScreenScript
 				if (temp > 20) {
 				for (int i = 0; i < 3; i++) {					 
 					stars [i].SetActive (true);
-						stars [i].GetComponent<GAngui> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
+						stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 					
 						yield return new WaitForSeconds(0.5f);
 				}
@@ -104,7 +104,7 @@ public class LevelCompleteScreenScript : ScreenScript
 				else if (temp >= 10 && temp <= 20) {
 				for (int i = 0; i < 2; i++) {					 
 					stars [i].SetActive (true);
-						stars [i].GetComponent<GAngui> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
+						stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 					
 						yield return new WaitForSeconds(0.5f);
 				}
@@ -115,7 +115,7 @@ public class LevelCompleteScreenScript : ScreenScript
 			} else if(temp < 10) {
 				for (int i = 0; i < 1; i++) {				 
 					stars [i].SetActive (true);
-						stars [i].GetComponent<GAngui> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
+						stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 					
 						yield return new WaitForSeconds(0.5f);
 				}

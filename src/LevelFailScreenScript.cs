@@ -10,7 +10,7 @@ public class LevelFailScreenScript : ScreenScript
     public GameManager gameManagerHandler;
     public void restart()
     {
-        ConsoliPELDERIXUtills.logScreen(GameManager.instance.gameMode + " " + GameManager.instance.levelNo + " restarted");
+        ConsoliGSSUtills.logScreen(GameManager.instance.gameMode + " " + GameManager.instance.levelNo + " restarted");
         Application.LoadLevel("gameplay1");
     }
 

@@ -28,7 +28,7 @@ public class PurchaseConfirmationScript : ScreenScript {
 				GameManager.instance.tutorial3bhand.SetActive(false);
 				GameManager.instance.tutorial3aBtn.transform.parent = GameManager.instance.tutorialPanel.transform;
 				GameManager.instance.tutorial3aBtn.GetComponent<UIWidget>().ParentHasChanged();
-				GameManager.instance.tutorial3aBtn.GetComponent<GAngui>().MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+				GameManager.instance.tutorial3aBtn.GetComponent<GUIAnimNGUI>().MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 				GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(false);
 				GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(true);
 				GameManager.instance.tutorial3bhand.SetActive(true);
@@ -38,7 +38,7 @@ public class PurchaseConfirmationScript : ScreenScript {
 				PlayerPrefs.SetInt(PlayerPrefsTags.coinsEarned, PlayerPrefs.GetInt(PlayerPrefsTags.coinsEarned, 0) + 100);
 				GameManager.instance.tutorial3aBtn.transform.parent = GameManager.instance.tutorialPanel.transform;
 				GameManager.instance.tutorial3aBtn.GetComponent<UIWidget>().ParentHasChanged();
-				GameManager.instance.tutorial3aBtn.GetComponent<GAngui>().MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+				GameManager.instance.tutorial3aBtn.GetComponent<GUIAnimNGUI>().MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 				GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(false);
 				GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(true);
 				GameManager.instance.tutorial3bhand.SetActive(true);
@@ -59,7 +59,7 @@ public class PurchaseConfirmationScript : ScreenScript {
 					GameManager.instance.tutorial3bhand.SetActive(false);
 					GameManager.instance.tutorial3aBtn.transform.parent = GameManager.instance.purchaseConfirmationScript.gameObject.transform;
 					GameManager.instance.tutorial3aBtn.GetComponent<UIWidget>().ParentHasChanged();
-					GameManager.instance.tutorial3aBtn.GetComponent<GAngui>().MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+					GameManager.instance.tutorial3aBtn.GetComponent<GUIAnimNGUI>().MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 					GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(false);
 					GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(true);
 					GameManager.instance.tutorialPanel.SetActive(false);
@@ -102,7 +102,7 @@ public class PurchaseConfirmationScript : ScreenScript {
 					GameManager.instance.tutorial3bhand.SetActive(false);
 					GameManager.instance.tutorial3aBtn.transform.parent = GameManager.instance.purchaseConfirmationScript.gameObject.transform;
 					GameManager.instance.tutorial3aBtn.GetComponent<UIWidget>().ParentHasChanged();
-					GameManager.instance.tutorial3aBtn.GetComponent<GAngui>().MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+					GameManager.instance.tutorial3aBtn.GetComponent<GUIAnimNGUI>().MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 					GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(false);
 					GameManager.instance.tutorial3aBtn.transform.GetChild(0).gameObject.SetActive(true);
 					// The tutorial panel stays on for the upgrade step while the blocker is

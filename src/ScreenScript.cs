@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Base for panels animated in and out by the GAngui component on the same object; subclasses call
+/// Base for panels animated in and out by the GUIAnimNGUI component on the same object; subclasses call
 /// base to run the animation.
 /// </summary>
 public class ScreenScript : MonoBehaviour {
 
-	protected GAngui UIAnimator;
+	protected GUIAnimNGUI UIAnimator;
 
 	void Awake() {
-		UIAnimator = GetComponent<GAngui>();
+		UIAnimator = GetComponent<GUIAnimNGUI>();
 	}
 	
 	public virtual void showPanel() {

@@ -98,7 +98,7 @@ public class StoreItem : MonoBehaviour {
                     PlayerPrefs.SetInt(PlayerPrefsTags.coinsEarned, PlayerPrefs.GetInt(PlayerPrefsTags.coinsEarned, 0) + 7950);
                 }
 
-                EvnotorGSSUtills.logScreen("In Game Purchase " + pvi.Name);
+                ConsoliGSSUtills.logScreen("In Game Purchase " + pvi.Name);
 
 
             }

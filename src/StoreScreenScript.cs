@@ -107,7 +107,7 @@ public class StoreScreenScript : MonoBehaviour {
                     }
                     UpgradesTab.SetActive(true);
                     lastTabOpen = UpgradesTab;
-                    EvnotorGSSUtills.logScreen("Upgrades Tab Open");
+                    ConsoliGSSUtills.logScreen("Upgrades Tab Open");
                     break;
                 case 2:
                     if (lastTabOpen != null){
@@ -115,7 +115,7 @@ public class StoreScreenScript : MonoBehaviour {
                     }
                     PackagesTab.SetActive(true);
                     lastTabOpen = PackagesTab;
-                    EvnotorGSSUtills.logScreen("Packages Tab Open");
+                    ConsoliGSSUtills.logScreen("Packages Tab Open");
                     break;
                 case 3:
                     if (lastTabOpen != null){
@@ -123,7 +123,7 @@ public class StoreScreenScript : MonoBehaviour {
                     }
                     CoinsTab.SetActive(true);
                     lastTabOpen = CoinsTab;
-                    EvnotorGSSUtills.logScreen("Coins Tab Open");
+                    ConsoliGSSUtills.logScreen("Coins Tab Open");
                     break;
                 case 4:
                     if (lastTabOpen != null){
@@ -131,7 +131,7 @@ public class StoreScreenScript : MonoBehaviour {
                     }
                     PowerUps.SetActive(true);
                     lastTabOpen = PowerUps;
-                    EvnotorGSSUtills.logScreen("PowerUps Tab Open");
+                    ConsoliGSSUtills.logScreen("PowerUps Tab Open");
                     break;
             }
 			if (lastTabOpen == PackagesTab) {
@@ -150,8 +150,8 @@ public class StoreScreenScript : MonoBehaviour {
 
     //Video ad call
     public void watchVideo () {
-        EvnotorGSSUtills.showAd(4);
-        EvnotorGSSUtills.logScreen("WatchVideoStore");
+        ConsoliGSSUtills.showAd(4);
+        ConsoliGSSUtills.logScreen("WatchVideoStore");
     }
 
     /// <summary>

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// A tip panel, closed by its button.
+/// </summary>
+public class TipScreenScript : ScreenScript {
+
+	public void close() {
+		hidePanel();
+	}
+}
