@@ -8,7 +8,7 @@ public static class UICamera
     {
         string why = Refused(go);
         if (why != null) return why;
-        go.SendMessage("OnClick");
+        Engine.Guard(() => go.SendMessage("OnClick"));
         return null;
     }
 
@@ -23,15 +23,18 @@ public static class UICamera
         while (surface != null && (!surface.activeInHierarchy || surface.GetComponent<Collider>() == null || !surface.GetComponent<Collider>().enabled))
             surface = surface.transform.parent == null ? null : surface.transform.parent.gameObject;
         if (surface == null) return "nothing under " + (target == null ? "the target" : target.name) + " takes a drop";
-        Messages.Call(drag, "OnPress", true);
-        var dragged = item;
-        if (drag.cloneOnDrag)
+        Engine.Guard(() =>
         {
-            dragged = NGUITools.AddChild(item.transform.parent.gameObject, item);
-            dragged.transform.localPosition = item.transform.localPosition;
-        }
-        dragged.transform.position = surface.transform.position;
-        Messages.Call(dragged.GetComponent<UIDragDropItem>(), "OnDragDropRelease", surface);
+            Messages.Call(drag, "OnPress", true);
+            var dragged = item;
+            if (drag.cloneOnDrag)
+            {
+                dragged = NGUITools.AddChild(item.transform.parent.gameObject, item);
+                dragged.transform.localPosition = item.transform.localPosition;
+            }
+            dragged.transform.position = surface.transform.position;
+            Messages.Call(dragged.GetComponent<UIDragDropItem>(), "OnDragDropRelease", surface);
+        });
         return surface == target ? null : "dropped on " + surface.name;
     }
 

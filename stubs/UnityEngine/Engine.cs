@@ -46,6 +46,7 @@ namespace UnityEngine
             pendingLoad = null;
             Log.Clear();
             Time.Reset();
+            Random.InitState(1);
             if (!keepPrefs) PlayerPrefs.DeleteAll();
             Resetting?.Invoke();
         }
@@ -82,6 +83,13 @@ namespace UnityEngine
             Frame();
         }
 
+        /// <summary>Runs one callback of the game; an exception is printed and the game goes on, as in Unity.</summary>
+        public static void Guard(Action call)
+        {
+            try { call(); }
+            catch (Exception e) { Print("Exception: " + e.GetType().Name + ": " + e.Message + " " + (e.StackTrace ?? "").Split('\n')[0].Trim()); }
+        }
+
         public static void RunFor(float seconds)
         {
             int frames = (int)Math.Ceiling(seconds / Step - 1e-4);
@@ -110,12 +118,12 @@ namespace UnityEngine
             {
                 if (b.destroyed || b.started || !b.awoken || !b.enabled || !b.gameObject.activeInHierarchy) continue;
                 b.started = true;
-                if (b is MonoBehaviour) Messages.Call(b, "Start");
+                if (b is MonoBehaviour) Guard(() => Messages.Call(b, "Start"));
             }
             foreach (var b in Behaviours())
             {
                 if (!b.destroyed && b.started && b.enabled && b.gameObject.activeInHierarchy && b is MonoBehaviour)
-                    Messages.Call(b, "Update");
+                    Guard(() => Messages.Call(b, "Update"));
             }
             foreach (var b in Behaviours())
             {
@@ -123,7 +131,7 @@ namespace UnityEngine
                 foreach (var co in mb.routines.ToArray())
                 {
                     if (co.done) { mb.routines.Remove(co); continue; }
-                    if (co.Ready()) co.Step();
+                    if (co.Ready()) Guard(co.Step);
                 }
             }
             for (int i = 0; i < invokes.Count; i++)
@@ -133,7 +141,7 @@ namespace UnityEngine
                 if (Time.time + 1e-4f < inv.due) continue;
                 if (inv.repeat > 0) invokes[i] = (inv.mb, inv.name, inv.due + inv.repeat, inv.repeat);
                 else invokes.RemoveAt(i--);
-                Messages.Call(inv.mb, inv.name);
+                Guard(() => Messages.Call(inv.mb, inv.name));
             }
             foreach (var d in destroys.ToArray())
             {
@@ -200,18 +208,18 @@ namespace UnityEngine
                     if (!b.awoken)
                     {
                         b.awoken = true;
-                        if (b is MonoBehaviour) Messages.Call(b, "Awake");
+                        if (b is MonoBehaviour) Guard(() => Messages.Call(b, "Awake"));
                     }
                     if (b.enabled && !b.onEnabledCalled && go.activeInHierarchy)
                     {
                         b.onEnabledCalled = true;
-                        if (b is MonoBehaviour) Messages.Call(b, "OnEnable");
+                        if (b is MonoBehaviour) Guard(() => Messages.Call(b, "OnEnable"));
                     }
                 }
                 if ((!go.activeInHierarchy || !b.enabled) && b.onEnabledCalled)
                 {
                     b.onEnabledCalled = false;
-                    if (b is MonoBehaviour) Messages.Call(b, "OnDisable");
+                    if (b is MonoBehaviour) Guard(() => Messages.Call(b, "OnDisable"));
                 }
                 if (!go.activeInHierarchy && b is MonoBehaviour mb) mb.StopAllCoroutines();
             }
