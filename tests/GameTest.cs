@@ -56,7 +56,7 @@ public abstract class GameTest
     {
         for (int guard = 0; guard < 400 && !Game.isLevelCompleted; guard++)
         {
-            if (leaveLast > 0 && Game.remainingOrders == 0 && Plates().Length <= leaveLast) return;
+            if (Game.customersServed == Game.totalOrders - leaveLast && leaveLast > 0) return;
             var plate = Plates().FirstOrDefault(p => p.orderPanel.activeSelf && p.items.Count > 0);
             if (plate == null) Do("wait 0.5");
             else Serve(plate, plate.items[0].ItemName);

@@ -92,13 +92,14 @@ public class GUIAnimNGUI : MonoBehaviour
     static float Duration() { return 0.5f / Mathf(GUIAnimSystemNGUI.Instance.m_GUISpeed); }
     static float Mathf(float speed) { return speed > 0f ? speed : 1f; }
 
-    /// <summary>The nearest animators below the transform.</summary>
+    /// <summary>The nearest animators below the transform, on active objects.</summary>
     internal static List<GUIAnimNGUI> ChildAnimators(Transform t)
     {
         var list = new List<GUIAnimNGUI>();
         for (int i = 0; i < t.childCount; i++)
         {
             var child = t.GetChild(i);
+            if (!child.gameObject.activeSelf) continue;
             var anim = child.GetComponent<GUIAnimNGUI>();
             if (anim != null) list.Add(anim);
             else list.AddRange(ChildAnimators(child));
