@@ -33,7 +33,6 @@ namespace UnityEngine
         }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
-        public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 
         /// <summary>A new start of the app: the scene is gone, the clock starts again; prefs are kept unless asked.</summary>
         public static void Reset(bool keepPrefs = false)

@@ -132,11 +132,10 @@ namespace UnityEngine
 
     public sealed class BoxCollider : Collider { }
 
-    /// <summary>A legacy animation: playing it only records that it played.</summary>
+    /// <summary>A legacy animation; there is nothing to draw, so playing it only succeeds.</summary>
     public sealed class Animation : Behaviour
     {
-        public bool isPlaying { get; private set; }
-        public bool Play() { isPlaying = true; return true; }
+        public bool Play() { return true; }
     }
 
     /// <summary>A sound clip with its length; there is no sound here.</summary>
