@@ -38,10 +38,10 @@ public static class Program
         {
             case "": return true;
             case "quit": return false;
-            case "click": Say(UICamera.Click(Find(rest))); break;
+            case "click": Say(Missing(rest) ?? UICamera.Click(Find(rest))); break;
             case "drag":
                 var names = rest.Split(' ', 2);
-                Say(names.Length < 2 ? "drag NAME TARGET" : UICamera.Drag(Find(names[0]), Find(names[1].Trim())));
+                Say(names.Length < 2 ? "drag NAME TARGET" : Missing(names[0]) ?? Missing(names[1].Trim()) ?? UICamera.Drag(Find(names[0]), Find(names[1].Trim())));
                 break;
             case "type":
                 var typed = rest.Split(' ', 2);
@@ -63,6 +63,11 @@ public static class Program
         }
         Engine.Frame();
         return true;
+    }
+
+    static string Missing(string name)
+    {
+        return Find(name) == null ? "no object named " + name : null;
     }
 
     static void Say(string refusal)
@@ -100,7 +105,7 @@ public static class Program
         {
             if (!go.activeInHierarchy) continue;
             var plate = go.GetComponent<PlateScript>();
-            if (plate != null) sb.AppendLine("Plate at " + plate.usedPosition.name + " asks: " + string.Join(", ", plate.items.Where(i => i != null).Select(i => i.ItemName)));
+            if (plate != null) sb.AppendLine(go.transform.parent.name + "/Plate (" + plate.usedPosition.name + ") asks: " + string.Join(", ", plate.items.Where(i => i != null).Select(i => i.ItemName)));
             var stove = go.GetComponent<StoveScript>();
             if (stove != null)
             {

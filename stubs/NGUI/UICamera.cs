@@ -40,7 +40,7 @@ public static class UICamera
 
     static string Refused(GameObject go)
     {
-        if (go == null) return "no such object here";
+        if (go == null) return "no such object";
         if (!go.activeInHierarchy) return go.name + " is not active";
         if (!GUIAnimNGUI.IsShown(go)) return go.name + " is hidden";
         var col = go.GetComponent<Collider>();

@@ -86,7 +86,7 @@ namespace UnityEngine
                 foreach (var e in list) copy.Add(Map(e, map));
                 return copy;
             }
-            if (v.GetType().IsSerializable && !(v is Delegate))
+            if (Attribute.IsDefined(v.GetType(), typeof(SerializableAttribute)) && !(v is Delegate))
             {
                 var copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
                 map[v] = copy;
