@@ -146,7 +146,6 @@ public class GameplayTests : GameTest
         StoreInventory.GiveItem(Assets.PAN1_ITEM_ID, 1);
         Do("wait 1");
         StoreInventory.GiveItem(Assets.LEVEL_1_PAN1_ID, 1);
-        Assert.Equal(9.5f, 10f * 0.95f);
         Level("FastFood", 2);
         Assert.Equal(9.5f, Game.stoveHolder[0].checkCookTime(), 3);
         Do("click TargetPlay", "wait 2");
@@ -194,7 +193,7 @@ public class GameplayTests : GameTest
         Assert.Equal(12 + time / 4, Balance(Assets.COINS_ITEM_ID));
         Assert.Equal(new[] { "12", time.ToString(), (12 + time / 4).ToString() }, new[] { "CompleteCoins", "CompleteTime", "CompleteTotal" }.Select(Text));
         Assert.True(Shown("CompleteStar3"));
-        Assert.True(Logged("Ad: interstitial 2") == false && PlayerPrefs.GetInt("levelcompleteads") == 0);
+        Assert.False(Logged("Ad: interstitial 2") || Shown("RateUs"));
         NoExceptions();
     }
 
@@ -270,6 +269,7 @@ public class GameplayTests : GameTest
         Assert.Null(GameObject.Find("CookingFastFoodPatty"));
         Assert.True(Game.stoveHolder[0].isSpotFree);
         Assert.Equal(-5, Game.coinsEarned);
+        Assert.True(Game.isTrashSomething);
         NoExceptions();
     }
 

@@ -47,9 +47,9 @@ public class MainMenuTests : GameTest
         Do("wait 1");
         Assert.Equal("mainno music", Get<UISprite>("Music").spriteName);
         Assert.Equal(0f, Get<AudioSource>("MainMenuScript").volume);
-        Do("click SettingsButton", "wait 0.5", "click Music");
-        Assert.Equal("mainmusic", Get<UISprite>("Music").spriteName);
-        Assert.Equal(1f, Get<AudioSource>("MainMenuScript").volume);
+        Level("Breakfast", 2);
+        Assert.Equal(new[] { "musicOff", "soundOff" }, new[] { "PauseMusic", "PauseSound" }.Select(n => Get<UISprite>(n).spriteName));
+        Assert.Equal(0f, Game.musicAudioSource.volume);
     }
 
     [Fact]
