@@ -38,14 +38,20 @@ public static class Program
         {
             case "": return true;
             case "quit": return false;
-            case "click": Say(Missing(rest) ?? UICamera.Click(Find(rest))); break;
+            case "click":
+                var clicked = Find(rest);
+                Say(clicked == null ? "no object named " + rest : UICamera.Click(clicked));
+                break;
             case "drag":
                 var names = rest.Split(' ', 2);
-                Say(names.Length < 2 ? "drag NAME TARGET" : Missing(names[0]) ?? Missing(names[1].Trim()) ?? UICamera.Drag(Find(names[0]), Find(names[1].Trim())));
+                if (names.Length < 2) { Say("drag NAME TARGET"); break; }
+                GameObject item = Find(names[0]), target = Find(names[1].Trim());
+                Say(item == null ? "no object named " + names[0] : target == null ? "no object named " + names[1].Trim() : UICamera.Drag(item, target));
                 break;
             case "type":
                 var typed = rest.Split(' ', 2);
-                var label = Find(typed[0]) == null ? null : Find(typed[0]).GetComponent<UILabel>();
+                var found = Find(typed[0]);
+                var label = found == null ? null : found.GetComponent<UILabel>();
                 if (label == null) Say("no label named " + typed[0]);
                 else label.text = typed.Length > 1 ? typed[1] : "";
                 break;
@@ -63,11 +69,6 @@ public static class Program
         }
         Engine.Frame();
         return true;
-    }
-
-    static string Missing(string name)
-    {
-        return Find(name) == null ? "no object named " + name : null;
     }
 
     static void Say(string refusal)

@@ -27,8 +27,6 @@ public class GUIAnimNGUI : MonoBehaviour
     bool shown, moved;
     float endTime = -1f;
 
-    public bool IsShownNow { get { return shown; } }
-
     void Awake()
     {
         if (!moved) SetAlpha(0f);
@@ -89,8 +87,11 @@ public class GUIAnimNGUI : MonoBehaviour
         }
     }
 
-    static float Duration() { return 0.5f / Mathf(GUIAnimSystemNGUI.Instance.m_GUISpeed); }
-    static float Mathf(float speed) { return speed > 0f ? speed : 1f; }
+    static float Duration()
+    {
+        float speed = GUIAnimSystemNGUI.Instance.m_GUISpeed;
+        return 0.5f / (speed > 0f ? speed : 1f);
+    }
 
     /// <summary>The nearest animators below the transform, on active objects.</summary>
     internal static List<GUIAnimNGUI> ChildAnimators(Transform t)

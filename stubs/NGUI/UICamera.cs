@@ -20,7 +20,7 @@ public static class UICamera
         var drag = item.GetComponent<UIDragDropItem>();
         if (drag == null || !drag.enabled) return item.name + " can't be dragged";
         var surface = target;
-        while (surface != null && (!surface.activeInHierarchy || surface.GetComponent<Collider>() == null || !surface.GetComponent<Collider>().enabled))
+        while (surface != null && !(surface.activeInHierarchy && ColliderOn(surface)))
             surface = surface.transform.parent == null ? null : surface.transform.parent.gameObject;
         if (surface == null) return "nothing under " + (target == null ? "the target" : target.name) + " takes a drop";
         Engine.Guard(() =>
@@ -43,8 +43,13 @@ public static class UICamera
         if (go == null) return "no such object";
         if (!go.activeInHierarchy) return go.name + " is not active";
         if (!GUIAnimNGUI.IsShown(go)) return go.name + " is hidden";
-        var col = go.GetComponent<Collider>();
-        if (col == null || !col.enabled) return go.name + " takes no clicks (collider off)";
+        if (!ColliderOn(go)) return go.name + " takes no clicks (collider off)";
         return null;
+    }
+
+    static bool ColliderOn(GameObject go)
+    {
+        var col = go.GetComponent<Collider>();
+        return col != null && col.enabled;
     }
 }

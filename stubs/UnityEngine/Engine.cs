@@ -37,10 +37,8 @@ namespace UnityEngine
         /// <summary>A new start of the app: the scene is gone, the clock starts again; prefs are kept unless asked.</summary>
         public static void Reset(bool keepPrefs = false)
         {
-            foreach (var go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
+            ClearScene();
             objects.Clear();
-            invokes.Clear();
-            destroys.Clear();
             keysUp.Clear();
             pendingLoad = null;
             Log.Clear();
@@ -54,14 +52,20 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             if (!scenes.TryGetValue(name, out var build)) throw new ArgumentException("no scene named " + name);
-            foreach (var go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
-            invokes.Clear();
-            destroys.Clear();
+            ClearScene();
             SceneName = name;
             building = true;
             try { build(); }
             finally { building = false; }
             foreach (var go in objects.ToArray()) Sync(go);
+        }
+
+        /// <summary>Destroys every object of the scene with what was waiting on them.</summary>
+        static void ClearScene()
+        {
+            foreach (var go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
+            invokes.Clear();
+            destroys.Clear();
         }
 
         internal static void RequestLoad(string name) { pendingLoad = name; }
