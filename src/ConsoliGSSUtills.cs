@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's wrapper of the ad SDK and its screen log. Ad 4 is the rewarded video; a watched video
-/// is handed to the gameplay's GameManager while a level is loaded, else to the shop.
+/// is handed to the shop while it is moved in (in the menu or in a level), else to the gameplay's
+/// GameManager.
 /// </summary>
 public static class ConsoliGSSUtills {
 
@@ -35,7 +36,7 @@ public static class ConsoliGSSUtills {
 	}
 
 	static void onRewardedVideoCompleted() {
-		if (GameManager.instance != null) {
+		if (GameManager.instance != null && !GameManager.instance.storeScreen.m_MoveIn.Began) {
 			GameManager.instance.incentivizeUsers();
 		} else if (StoreScreenScript.instance != null) {
 			StoreScreenScript.instance.incentivizeUsers();

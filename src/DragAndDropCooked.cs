@@ -28,11 +28,13 @@ public class DragAndDropCooked : UIDragDropItem
 			GameManager.instance.gameplayScreenScript.takeCoins (5);
 			GameManager.instance.isTrashSomething = true;
 			
-			// Assumes the item sits two levels below its pan; freeing the spot and re-enabling the
-			// collider lets the pan accept a new drop.
+			// Food from a pan sits two levels below it; freeing the spot and re-enabling the
+			// collider lets the pan accept a new drop. A raw item from a list has no pan.
 			StoveScript pan = transform.parent.parent.GetComponent<StoveScript>();
-			pan.isSpotFree = true;
-			pan.panCollider.enabled = true;
+			if (pan != null) {
+				pan.isSpotFree = true;
+				pan.panCollider.enabled = true;
+			}
 			NGUITools.Destroy(gameObject);
 			
 			GameManager.instance.playClip (GameManager.instance.trashClip);

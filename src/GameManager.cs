@@ -600,9 +600,11 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unlike startGame, the clock resumes after a full 1 s delay.
+    /// Unlike startGame, the clock resumes after a full 1 s delay; a tick already running is
+    /// replaced, so the clock never ticks twice a second.
     /// </summary>
     public void resumeTime() {
+        stopTime();
         InvokeRepeating("decreeseTime", 1, 1f);
     }
 
@@ -895,6 +897,7 @@ public class GameManager : MonoBehaviour {
             purchaseConfirmationScript.MessageLabel.text = "Do You Want To Unlock One Pan For " + Assets.PAN6.PurchaseType.GetPrice() + " Coins ?";
             purchaseConfirmationScript.purchaseID = Assets.PAN6_ITEM_ID;
         }
+        purchaseConfirmationScript.isUpgrade = false;
         purchaseConfirmationScript.showPanel();
         // Gameplay freezes while the dialog is open. CloseStore or the dialog must set timeScale
         // back to 1.

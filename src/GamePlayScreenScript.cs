@@ -186,9 +186,8 @@ public class GamePlayScreenScript: ScreenScript
                 autoTrash.GetComponent<UIButton>().enabled=true;
                 autoStopActivated.ResetToBeginning();
                 autoStopActivated.PlayForward();
-                // Invoked without a null check, so at least one handler must be subscribed before
-                // this press is possible.
-                autoStopTriggered();
+                // With nothing cooking no handler is subscribed.
+                if (autoStopTriggered != null) autoStopTriggered();
                 GameManager.instance.playClip(GameManager.instance.timeFreezeSound);
             }
         }
@@ -205,7 +204,7 @@ public class GamePlayScreenScript: ScreenScript
             autoTrash.GetComponent<UIButton>().enabled=true;
             autoStopActivated.ResetToBeginning();
             autoStopActivated.PlayForward();
-            autoStopTriggered();
+            if (autoStopTriggered != null) autoStopTriggered();
             GameManager.instance.playClip(GameManager.instance.timeFreezeSound);
         }
     }

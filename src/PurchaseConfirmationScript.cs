@@ -83,8 +83,6 @@ public class PurchaseConfirmationScript : ScreenScript {
 				GameManager.instance.infoPanelScript.showOtherButtons = true;
 				GameManager.instance.infoPanelScript.showPanel();
 			}
-			// Reset so the next use of the dialog defaults to a purchase.
-			isUpgrade = false;
 		}
 		else {
 			// Buying checks affordability first instead of relying on an exception.

@@ -46,9 +46,9 @@ public class StoreItemUpgradeAble : StoreItem {
             // The all-pans upgrade also raises every pan that is below the new level by giving
             // that pan's matching level upgrade; levels outside 1 to 3 give nothing.
             if (vg.ItemId == Assets.ALL_PAN_UPGRADE_ID) {
-                // At the last level, upgradeLevel equals upgrades.Count, so no pan is raised and
-                // the row is shown as maxed.
-                if (upgradeLevel < upgrades.Count) {
+                // At the last level upgradeLevel equals upgrades.Count: the pans get their level 3
+                // and UpdateUpgradeButtons shows the row as maxed.
+                if (upgradeLevel <= upgrades.Count) {
                     if (StoreInventory.GetGoodUpgradeLevel(Assets.PAN1_ITEM_ID) < upgradeLevel) {
                         switch (upgradeLevel) {
                             case 1:

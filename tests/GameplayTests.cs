@@ -138,6 +138,11 @@ public class GameplayTests : GameTest
         Assert.True(Game.stoveHolder[0].isSpotFree && Game.stoveHolder[0].panCollider.enabled);
         Assert.True(Game.isTrashSomething);
         Assert.Null(GameObject.Find("CookingFastFoodSteak"));
+        int objects = Engine.Objects().Count();
+        Do("drag FastFoodBalls Trash", "wait 0.5");
+        Assert.Equal(-10, Game.coinsEarned);
+        Assert.Equal(objects, Engine.Objects().Count());
+        NoExceptions();
     }
 
     [Fact]
@@ -277,13 +282,14 @@ public class GameplayTests : GameTest
     public void G9_AutoStopKeepsCookedFoodFromBurningAndLocksAutoTrash()
     {
         Level("FastFood", 2);
-        Do("click TargetPlay", "wait 1", "click MeatButton", "wait 0.4", "drag FastFoodPatty Pan1", "click AutoStop", "wait 17");
+        Do("click TargetPlay", "wait 1", "click AutoStop", "click MeatButton", "wait 0.4", "drag FastFoodPatty Pan1", "wait 17");
         Assert.Equal(0, Balance(Assets.AUTO_SHUTDOWN_ID));
         Assert.False(Get<BoxCollider>("AutoTrash").enabled);
         var food = Get<CookedScript>("CookingFastFoodPatty");
         Assert.True(food.isReady && !food.isBurn);
         Do("click AutoStop");
         Assert.Contains("takes no clicks", Engine.Log.Last());
+        NoExceptions();
     }
 
     [Fact]
@@ -320,6 +326,10 @@ public class GameplayTests : GameTest
         Do("click Resume", "wait 2.1");
         Assert.Equal((int.Parse(time) - 2).ToString(), Text("Time"));
         Assert.True(Shown("HUD"));
+        Do("click TimeStop", "click Pause", "click Resume", "wait 21");
+        time = Text("Time");
+        Do("wait 4");
+        Assert.Equal((int.Parse(time) - 4).ToString(), Text("Time"));
         Do("click Pause", "click PauseHome", "wait 0.5");
         Assert.Equal("MainMenu", Engine.SceneName);
         Assert.Equal("mainno music", Get<UISprite>("Music").spriteName);
@@ -338,7 +348,7 @@ public class GameplayTests : GameTest
         Do("click InfoOK", "click PurchaseNo");
         Assert.Equal(1f, Time.timeScale);
         Coins(250);
-        Do("click BuyPan2", "wait 0.5", "click PurchaseYes", "wait 0.5");
+        Do("click Pan1", "wait 0.5", "click PurchaseNo", "click BuyPan2", "wait 0.5", "click PurchaseYes", "wait 0.5");
         Assert.Equal(1, Balance(Assets.PAN2_ITEM_ID));
         Assert.Equal("You have successfully purchased a Pan", Text("InfoMessage"));
         Assert.True(Game.stoveHolder[1].isSpotFree && Game.stoveHolder[1].panCollider.enabled);
@@ -354,9 +364,10 @@ public class GameplayTests : GameTest
         Assert.Contains("You Need 100 Coins", Text("PurchaseMessage"));
         Do("click PurchaseYes", "wait 0.5");
         Assert.Equal("You Don't Have Enough Coins", Text("InfoMessage"));
-        Do("click InfoOK", "click PurchaseNo");
         Coins(800);
-        foreach (var price in new[] { "100", "200", "500" })
+        Do("click InfoOK", "click PurchaseYes", "wait 0.5");
+        Assert.Equal(1, StoreInventory.GetGoodUpgradeLevel(Assets.PAN1_ITEM_ID));
+        foreach (var price in new[] { "200", "500" })
         {
             Do("click Pan1", "wait 0.5");
             Assert.Contains("You Need " + price + " Coins", Text("PurchaseMessage"));
@@ -372,16 +383,21 @@ public class GameplayTests : GameTest
     public void G12_TheInfoPanelsButtonsGiveCoinsOrOpenTheStore()
     {
         Level("Breakfast", 2);
-        Do("click TargetPlay", "wait 1", "click BuyPan2", "wait 0.5", "click PurchaseYes", "wait 0.5", "click InfoWatchVideo");
-        Assert.Equal(50, Balance(Assets.COINS_ITEM_ID));
-        Do("click InfoStore", "wait 0.6");
+        Do("click TargetPlay", "wait 1", "click BuyPan2", "wait 0.5", "click PurchaseYes", "wait 0.5", "click InfoStore", "wait 0.6");
         Assert.True(Shown("Store"));
         Assert.True(Obj("Store/CoinsTab").activeSelf);
         Assert.False(Shown("InfoPanel"));
+        float levelTime = Game.levelTime;
+        Do("click ShopWatchVideo");
+        Assert.Equal(50, Balance(Assets.COINS_ITEM_ID));
+        Assert.Equal(50, PlayerPrefs.GetInt(PlayerPrefsTags.coinsEarned));
+        Assert.Equal(levelTime, Game.levelTime);
         Do("click StoreClose", "wait 0.6");
         Assert.False(Shown("Store"));
         Assert.Equal(1f, Time.timeScale);
-        Do("click PurchaseNo");
+        Do("click BuyPan2", "wait 0.5", "click PurchaseYes", "wait 0.5", "click InfoWatchVideo");
+        Assert.Equal(100, Balance(Assets.COINS_ITEM_ID));
+        Do("click InfoOK");
         string time = Text("Time");
         Do("wait 2");
         Assert.NotEqual(time, Text("Time"));

@@ -188,6 +188,10 @@ public class MainMenuTests : GameTest
         Assert.Equal(1, StoreInventory.GetGoodUpgradeLevel(Assets.ALL_PAN_UPGRADE_ID));
         Assert.Equal(new[] { 2, 1, 1, 1, 1, 1 }, new[] { Assets.PAN1_ITEM_ID, Assets.PAN2_ITEM_ID, Assets.PAN3_ITEM_ID, Assets.PAN4_ITEM_ID, Assets.PAN5_ITEM_ID, Assets.PAN6_ITEM_ID }.Select(StoreInventory.GetGoodUpgradeLevel));
         Assert.Equal("200", Get<StoreItemUpgradeAble>("Row_pan2").price.text);
+        Coins(4200);
+        Do("click Row_all_pan_upgrade", "click Row_all_pan_upgrade");
+        Assert.All(new[] { Assets.PAN1_ITEM_ID, Assets.PAN2_ITEM_ID, Assets.PAN3_ITEM_ID, Assets.PAN4_ITEM_ID, Assets.PAN5_ITEM_ID, Assets.PAN6_ITEM_ID }, id => Assert.Equal(3, StoreInventory.GetGoodUpgradeLevel(id)));
+        Assert.Equal("NON", Get<StoreItemUpgradeAble>("Row_all_pan_upgrade").price.text);
     }
 
     [Fact]
