@@ -87,10 +87,7 @@ public class UIDragDropItem : MonoBehaviour
 
     protected virtual void OnPress(bool isPressed) { }
 
-    protected virtual void OnDragDropRelease(GameObject surface)
-    {
-        if (cloneOnDrag) NGUITools.Destroy(gameObject);
-    }
+    protected virtual void OnDragDropRelease(GameObject surface) { }
 }
 
 public static class NGUITools

@@ -22,11 +22,9 @@ namespace Soomla.Store
 {
     public interface IStoreAssets
     {
-        int GetVersion();
         VirtualCurrency[] GetCurrencies();
         VirtualGood[] GetGoods();
         VirtualCurrencyPack[] GetCurrencyPacks();
-        VirtualCategory[] GetCategories();
     }
 
     public class InsufficientFundsException : Exception
@@ -36,8 +34,8 @@ namespace Soomla.Store
 
     public abstract class VirtualItem
     {
-        public string Name, Description, ItemId;
-        protected VirtualItem(string name, string description, string itemId) { Name = name; Description = description; ItemId = itemId; }
+        public string Name, ItemId;
+        protected VirtualItem(string name, string description, string itemId) { Name = name; ItemId = itemId; }
     }
 
     public class VirtualCurrency : VirtualItem

@@ -16,17 +16,15 @@ namespace UnityEngine
     {
         readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
-        internal readonly string methodName;
         internal bool done;
         object waiting;
         float due;
         int frame;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
             this.routine = routine;
-            this.methodName = methodName;
         }
 
         internal bool Ready()

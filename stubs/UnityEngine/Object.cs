@@ -29,16 +29,9 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, t);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            return (T)Instantiate((Object)original);
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            if (original is GameObject go) return Cloner.Clone(go);
-            if (original is Component c) return Cloner.Clone(c.gameObject).GetComponent(c.GetType());
-            throw new ArgumentException("cannot instantiate " + original);
+            return Cloner.Clone(original);
         }
     }
 
@@ -92,12 +85,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>() where T : class
         {
             var list = new List<T>();
@@ -146,7 +133,6 @@ namespace UnityEngine
         public new string name { get { return owner.name; } set { owner.name = value; } }
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type t) { return owner.GetComponent(t); }
     }
 
     public class Behaviour : Component
@@ -172,7 +158,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var co = new Coroutine(this, routine, null);
+            var co = new Coroutine(this, routine);
             routines.Add(co);
             co.Step();
             return co;
@@ -181,7 +167,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
         {
             var m = Messages.Find(GetType(), methodName);
-            var co = new Coroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
+            var co = new Coroutine(this, (IEnumerator)m.Invoke(this, null));
             routines.Add(co);
             co.Step();
             return co;
@@ -190,11 +176,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (var co in routines) if (co.routine == routine) co.done = true;
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var co in routines) if (co.methodName == methodName) co.done = true;
         }
 
         public void StopAllCoroutines()
