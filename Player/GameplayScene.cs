@@ -36,7 +36,6 @@ public static class GameplayScene
         gm.purchaseClip = Clip("purchase");
         gm.invalidMovementClip = Clip("invalidMovement");
         gm.cookingCompleteClip = Clip("cookingComplete");
-        gm.cookingBurnClip = Clip("cookingBurn");
         gm.placeOrderClip = Clip("placeOrder");
         gm.placeCookedItemOnPanClip = Clip("placeCookedItemOnPan");
         gm.placeOnPlateClip = Clip("placeOnPlate");
@@ -270,6 +269,7 @@ public static class GameplayScene
         Button("CompleteRestart", complete.gameObject, complete, "restart");
         Button("CompleteHome", complete.gameObject, complete, "home");
         complete.FBRewardPanel = Panel("FBRewardPanel", complete.gameObject);
+        complete.FBRewardPanel.gameObject.SetActive(false);
         Button("FBRewardClose", complete.FBRewardPanel.gameObject, complete, "ClosePanel", complete.FBRewardPanel);
         complete.gameManagerHandler = gm;
         gm.levelCompleteScreenScript = complete;
@@ -309,7 +309,7 @@ public static class GameplayScene
         {
             var tip = Screen<TipScreenScript>("Tip" + i, root);
             Label("Tip" + i + "Text", tip.gameObject, "Tip " + i);
-            Button("Tip" + i + "Close", tip.gameObject, tip, "close");
+            Button("Tip" + i + "Close", tip.gameObject, tip, "hidePanel");
             tips.Add(tip);
         }
         gm.tipScreenScript = tips.ToArray();

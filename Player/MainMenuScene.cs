@@ -9,14 +9,10 @@ public static class MainMenuScene
     {
         var root = Go("UI Root");
         var menu = Go("MainMenuScript", root).AddComponent<MainMenuScript>();
-        menu.femaleEyes = Sprite("FemaleEyes", root, "femaleEyes");
-        menu.maleEyes = Sprite("MaleEyes", root, "maleEyes");
-        menu.femaleEyes.enabled = menu.maleEyes.enabled = false;
         menu.musicSource = menu.gameObject.AddComponent<AudioSource>();
         menu.purchasedClip = Clip("purchased");
         menu.invalidClip = Clip("invalid");
         menu.sceneBlocker = Go("SceneBlocker", root);
-        menu.SocialBtn = Sprite("SocialBtn", root, "social");
 
         menu.mainMenu = Panel("MainMenuPanel", root);
         var main = menu.mainMenu.gameObject;
@@ -32,6 +28,9 @@ public static class MainMenuScene
         link.URL = "https://kitchengame.example/more";
         link.GetComponent<UIButton>().onClick.Add(Call(link, "OpenURL"));
         Sprite("Chef", main, "chef").gameObject.AddComponent<DepthSetter>().depth = 5;
+        menu.femaleEyes = Sprite("FemaleEyes", main, "femaleEyes");
+        menu.maleEyes = Sprite("MaleEyes", main, "maleEyes");
+        menu.femaleEyes.enabled = menu.maleEyes.enabled = false;
 
         menu.settings = Panel("Settings", root);
         var music = Panel("Music", menu.settings.gameObject);
@@ -151,7 +150,6 @@ public static class MainMenuScene
         row.itemID = itemId;
         row.price = Label("Price", go, price);
         row.icon = Sprite("Icon", go, itemId);
-        row.itemDesc = Label("Description", go, itemId);
         row.totalLabel = Label("Total", go, "");
         go.GetComponent<UIButton>().onClick.Add(Call(row, "OnPurchaseClicked"));
         return row;

@@ -60,6 +60,7 @@ public static class Program
                 Say("unknown key " + rest);
                 break;
             case "background": Engine.Background(); return true;
+            case "restart": Start("MainMenu", keepPrefs: true); return true;
             case "wait":
                 if (float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) { Engine.RunFor(seconds); return true; }
                 Say("wait SECONDS");
@@ -85,15 +86,19 @@ public static class Program
         return Engine.Objects().FirstOrDefault(o => o.name == last);
     }
 
-    /// <summary>What is on screen: the shown panels with their labels and sprites, then the kitchen.</summary>
+    /// <summary>What is on screen: the shown panels (with their own sprite, or where Demo 2's dialog came
+    /// in from) and their labels and sprites, then the kitchen.</summary>
     public static string Show()
     {
         var sb = new StringBuilder();
+        var demo2 = Engine.Objects().Select(o => o.GetComponent<Demo02_NGUI>()).FirstOrDefault(d => d != null);
         foreach (var go in Engine.Objects())
         {
             var anim = go.GetComponent<GUIAnimNGUI>();
             if (anim == null || !go.activeInHierarchy || !GUIAnimNGUI.IsShown(go)) continue;
-            sb.Append("[" + go.name + "]");
+            var own = go.GetComponent<UISprite>();
+            sb.Append("[" + go.name + (own != null && own.spriteName != go.name ? ":" + own.spriteName : "")
+                + (demo2 != null && anim == demo2.m_Dialog ? " from " + anim.m_MoveIn.MoveFrom : "") + "]");
             foreach (var w in GUIAnimNGUI.OwnWidgets(go.transform))
             {
                 if (!w.gameObject.activeInHierarchy || w.gameObject == go) continue;

@@ -4,8 +4,4 @@ using UnityEngine;
 /// A tip panel, closed by its button.
 /// </summary>
 public class TipScreenScript : ScreenScript {
-
-	public void close() {
-		hidePanel();
-	}
 }
