@@ -22,6 +22,8 @@ public abstract class GameTest
     protected static bool Logged(string text) { return Engine.Log.Any(l => l.Contains(text)); }
     protected static int Balance(string id) { return StoreInventory.GetItemBalance(id); }
     protected static void Coins(int amount) { StoreInventory.GiveItem(Assets.COINS_ITEM_ID, amount - Balance(Assets.COINS_ITEM_ID)); }
+    /// <summary>The app store pays for the next purchase of the item: a test's own call.</summary>
+    protected static void Paid(PurchasableVirtualItem item) { PurchaseWithMarket.PaidByTest(((PurchaseWithMarket)item.PurchaseType).ProductId); }
     protected static void NoExceptions() { Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception")); }
 
     /// <summary>From the main menu to the target screen of a level, which is opened first.</summary>

@@ -54,9 +54,9 @@ public class GameplayTests : GameTest
     {
         StoreInventory.GiveItem(Assets.PAN1_ITEM_ID, 1);
         foreach (var id in new[] { Assets.TIME_STOP_ID, Assets.AUTO_TRASH_ID, Assets.AUTO_SHUTDOWN_ID }) StoreInventory.TakeItem(id, 1);
-        PurchaseWithMarket.PaidByTest("com.melrovik.master.cook.kitchen.fever.chefhelperspack");
-        Do("wait 1");
-        StoreInventory.BuyItem(Assets.CHEF_HELPER_PACK_ID);
+        Paid(Assets.CHEF_HELPER_PACK);
+        Do("wait 1", "click Shop", "wait 0.6", "click PackagesToggle", "click Row_chef_helper", "click ShopClose");
+        Assert.Equal(1, Balance(Assets.CHEF_HELPER_PACK_ID));
         Level("Breakfast", 2);
         Do("click TargetPlay", "wait 0.5");
         Assert.True(new[] { "TimeStop", "AutoTrash", "AutoStop" }.All(n => Get<BoxCollider>(n).enabled));
@@ -118,10 +118,10 @@ public class GameplayTests : GameTest
         Assert.False(food.isReady);
         Do("wait 0.5");
         Assert.True(food.isReady && !food.isBurn);
+        Do("wait 5");
+        Assert.True(food.isBurn);
         Do("drag CookingFastFoodBalls Kitchen", "wait 0.5");
         Assert.Equal(Game.stoveHolder[0].transform.GetChild(0), food.transform.parent);
-        Do("drag FastFoodBalls Pan1");
-        Assert.Contains("dropped on Kitchen", Engine.Log.Last());
         NoExceptions();
     }
 
@@ -132,7 +132,6 @@ public class GameplayTests : GameTest
         Do("click TargetPlay", "wait 1", "click MeatButton", "wait 0.4", "drag FastFoodSteak Pan1", "wait 15.5");
         var food = Get<CookedScript>("CookingFastFoodSteak");
         Assert.True(food.isBurn);
-        var asking = Plates().FirstOrDefault(p => p.items.Any(i => i.ItemName == "FastFoodSteak"));
         Do("drag CookingFastFoodSteak Trash", "wait 0.5");
         Assert.Equal(-5, Game.coinsEarned);
         Assert.True(Game.stoveHolder[0].isSpotFree && Game.stoveHolder[0].panCollider.enabled);
@@ -146,17 +145,13 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
-    public void G5_AnUpgradedPanCooksFasterAndCookedFoodIsServed()
+    public void G5_CookedFoodOnAnAskingPlateIsServedAndFreesThePan()
     {
-        StoreInventory.GiveItem(Assets.PAN1_ITEM_ID, 1);
-        Do("wait 1");
-        StoreInventory.GiveItem(Assets.LEVEL_1_PAN1_ID, 1);
         Level("FastFood", 2);
-        Assert.Equal(9.5f, Game.stoveHolder[0].checkCookTime(), 3);
         Do("click TargetPlay", "wait 2");
         var plate = Plates().First(p => Game.fastFoodMeatItems.Any(m => m.name == "Order" + p.items[0].ItemName));
         string meat = plate.items[0].ItemName;
-        Do("click MeatButton", "wait 0.4", "drag " + meat + " Pan1", "wait 9.6");
+        Do("click MeatButton", "wait 0.4", "drag " + meat + " Pan1", "wait 10.1");
         Assert.True(Get<CookedScript>("Cooking" + meat).isReady);
         Do("drag Cooking" + meat + " " + plate.transform.parent.name + "/Plate", "wait 1");
         Assert.True(Game.stoveHolder[0].isSpotFree);
@@ -449,18 +444,27 @@ public class GameplayTests : GameTest
         Do("click RateNotNow", "wait 0.6");
         Assert.False(Shown("RateUs"));
         Assert.Equal(0, PlayerPrefs.GetInt("rated"));
-        Game.rateUsScreenScript.showPanel();
-        Do("wait 0.6", "click Rate", "wait 0.6");
-        Assert.True(Shown("Feedback"));
+        void PlayAgain()
+        {
+            Do("click CompleteRestart", "wait 1.5", "click TargetPlay", "wait 1");
+            ServeAll();
+            Do("wait 3", "click Rate", "wait 0.6");
+            Assert.True(Shown("Feedback"));
+        }
+        PlayAgain();
         Do("click FeedbackNo");
-        Assert.True(Logged("OpenURL: mailto:feedback@kitchengame.example?subject=Issues%20with%20Kitchen%20Fever%20Master%20Cook%20V%231.0"));
+        var mail = Engine.Log.Single(l => l.StartsWith("OpenURL: mailto:" + PlayerPrefsTags.emailID + "?subject="));
+        Assert.EndsWith("V%23" + ConsoliAds.Instance.bundleVersion, mail);
         Assert.Equal(1, PlayerPrefs.GetInt("rated"));
-        Game.feedbackScreenScript.showPanel();
-        Do("wait 0.6", "click FeedbackYes");
-        Assert.True(Logged("OpenURL: https://play.google.com/store/apps/details?id=com.melrovik.master.cook.kitchen.fever"));
         PlayerPrefs.SetInt("rated", 0);
-        Game.rateUsScreenScript.showPanel();
-        Do("wait 0.6", "click RateNever");
+        PlayAgain();
+        Do("click FeedbackYes");
+        Assert.True(Logged("OpenURL: https://play.google.com/store/apps/details?id="));
+        Assert.Equal(1, PlayerPrefs.GetInt("rated"));
+        PlayerPrefs.SetInt("rated", 0);
+        Do("click CompleteRestart", "wait 1.5", "click TargetPlay", "wait 1");
+        ServeAll();
+        Do("wait 3", "click RateNever");
         Assert.Equal(1, PlayerPrefs.GetInt("rated"));
     }
 

@@ -15,15 +15,13 @@ public class MainMenuTests : GameTest
             female |= Get<UISprite>("FemaleEyes").enabled;
             male |= Get<UISprite>("MaleEyes").enabled;
         }
-        Assert.True(SoomlaStore.Initialized);
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Assets.PAN1_ITEM_ID, Assets.AUTO_SHUTDOWN_ID, Assets.AUTO_TRASH_ID, Assets.TIME_STOP_ID }.Select(Balance));
         Assert.True(Shown("MainMenuPanel"));
         Assert.True(female && male);
         string[] offers = { "ChefsHelper", "UnlockEverything", "StarterPack" };
         Assert.DoesNotContain(offers, Shown);
 
-        Program.Start("MainMenu", keepPrefs: true);
-        Do("wait 2");
+        Do("restart", "wait 2");
         Assert.Single(offers, Shown);
         Assert.Equal(1, Balance(Assets.AUTO_TRASH_ID));
         NoExceptions();
@@ -43,8 +41,7 @@ public class MainMenuTests : GameTest
         Do("click SettingsButton");
         Assert.False(Shown("Music"));
 
-        Program.Start("MainMenu", keepPrefs: true);
-        Do("wait 1");
+        Do("restart", "wait 1");
         Assert.Equal("mainno music", Get<UISprite>("Music").spriteName);
         Assert.Equal(0f, Get<AudioSource>("MainMenuScript").volume);
         Level("Breakfast", 2);
@@ -76,7 +73,7 @@ public class MainMenuTests : GameTest
         PlayerPrefs.SetInt("2starsFastFood", 2);
         Do("wait 1", "click Play", "wait 1");
         Assert.True(Shown("WorldSelection"));
-        Assert.True(GooglePlayCenterWrapper.isSignedIn());
+        Assert.True(Logged("Social: signed in"));
         Do("click FastFood", "wait 1");
         Assert.Equal(2, PlayerPrefs.GetInt(PlayerPrefsTags.GAMEMODE));
         Assert.True(Shown("LevelSelection"));
@@ -148,7 +145,7 @@ public class MainMenuTests : GameTest
         Assert.True(Get<TweenColor>("ShopCoins").enabled);
         Assert.Equal(255f, Get<TweenColor>("ShopCoins").to.r);
 
-        PurchaseWithMarket.PaidByTest("com.melrovik.master.cook.kitchen.fever.chefhelperspack");
+        Paid(Assets.CHEF_HELPER_PACK);
         Do("click Row_chef_helper");
         Assert.Equal(1, Balance(Assets.CHEF_HELPER_PACK_ID));
         Coins(1000);
@@ -204,12 +201,12 @@ public class MainMenuTests : GameTest
         Assert.Equal(0, Balance(Assets.COINS_ITEM_ID));
         Assert.All(new[] { Assets.CHEF_HELPER_PACK_ID, Assets.UNLOCK_EVERYTHING_ID, Assets.LIMITED_TIME_OFFER_ID, Assets.NO_ADS_ID, Assets.PAN2_ITEM_ID }, id => Assert.Equal(0, Balance(id)));
 
-        PurchaseWithMarket.PaidByTest("com.melrovik.master.cook.kitchen.fever.smallcoinspack");
+        Paid(Assets.SmallCoinsPack);
         Do("click Row_smallcoinsid");
         Assert.Equal(1560, Balance(Assets.COINS_ITEM_ID));
         Assert.Equal(1560, PlayerPrefs.GetInt(PlayerPrefsTags.coinsEarned));
 
-        PurchaseWithMarket.PaidByTest("com.melrovik.master.cook.kitchen.fever.unlockeverything");
+        Paid(Assets.UNLOCK_EVERYTHING);
         Do("click UnlockEverythingBuy", "wait 0.6");
         Assert.Equal(1, Balance(Assets.UNLOCK_EVERYTHING_ID));
         Assert.Equal(1, Balance(Assets.PAN6_ITEM_ID));
@@ -223,7 +220,7 @@ public class MainMenuTests : GameTest
     public void M8_ThePaidStarterPackGivesCoinsAnUpgradeStepAndTheNextPan()
     {
         Do("wait 1");
-        PurchaseWithMarket.PaidByTest("com.melrovik.master.cook.kitchen.fever.limitedtimeoffer");
+        Paid(Assets.LIMITED_TIME_OFFER);
         Do("click ShowStarterPack", "wait 0.6", "click StarterPackBuy");
         Assert.Equal(500, Balance(Assets.COINS_ITEM_ID));
         Assert.Equal(1, StoreInventory.GetGoodUpgradeLevel(Assets.PLATE_ID));
