@@ -270,7 +270,6 @@ public static class GameplayScene
         Button("CompleteHome", complete.gameObject, complete, "home");
         complete.FBRewardPanel = Panel("FBRewardPanel", complete.gameObject);
         complete.FBRewardPanel.gameObject.SetActive(false);
-        Button("FBRewardClose", complete.FBRewardPanel.gameObject, complete, "ClosePanel", complete.FBRewardPanel);
         complete.gameManagerHandler = gm;
         gm.levelCompleteScreenScript = complete;
 
