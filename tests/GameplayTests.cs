@@ -444,27 +444,30 @@ public class GameplayTests : GameTest
         Do("click RateNotNow", "wait 0.6");
         Assert.False(Shown("RateUs"));
         Assert.Equal(0, PlayerPrefs.GetInt("rated"));
-        void PlayAgain()
+        void PlayAgainToRateUs()
         {
             Do("click CompleteRestart", "wait 1.5", "click TargetPlay", "wait 1");
             ServeAll();
-            Do("wait 3", "click Rate", "wait 0.6");
-            Assert.True(Shown("Feedback"));
+            Do("wait 3");
+            Assert.True(Shown("RateUs"));
         }
-        PlayAgain();
+        PlayAgainToRateUs();
+        Do("click Rate", "wait 0.6");
+        Assert.True(Shown("Feedback"));
         Do("click FeedbackNo");
         var mail = Engine.Log.Single(l => l.StartsWith("OpenURL: mailto:" + PlayerPrefsTags.emailID + "?subject="));
         Assert.EndsWith("V%23" + ConsoliAds.Instance.bundleVersion, mail);
         Assert.Equal(1, PlayerPrefs.GetInt("rated"));
         PlayerPrefs.SetInt("rated", 0);
-        PlayAgain();
+        PlayAgainToRateUs();
+        Do("click Rate", "wait 0.6");
+        Assert.True(Shown("Feedback"));
         Do("click FeedbackYes");
         Assert.True(Logged("OpenURL: https://play.google.com/store/apps/details?id="));
         Assert.Equal(1, PlayerPrefs.GetInt("rated"));
         PlayerPrefs.SetInt("rated", 0);
-        Do("click CompleteRestart", "wait 1.5", "click TargetPlay", "wait 1");
-        ServeAll();
-        Do("wait 3", "click RateNever");
+        PlayAgainToRateUs();
+        Do("click RateNever");
         Assert.Equal(1, PlayerPrefs.GetInt("rated"));
     }
 
