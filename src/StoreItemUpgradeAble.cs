@@ -46,8 +46,8 @@ public class StoreItemUpgradeAble : StoreItem {
             // The all-pans upgrade also raises every pan that is below the new level by giving
             // that pan's matching level upgrade; levels outside 1 to 3 give nothing.
             if (vg.ItemId == Assets.ALL_PAN_UPGRADE_ID) {
-                // At the last level upgradeLevel equals upgrades.Count: the pans get their level 3
-                // and UpdateUpgradeButtons shows the row as maxed.
+                // The level never passes upgrades.Count: at the last level the pans get their level 3
+                // and UpdateUpgradeButtons shows the row as maxed ("NON", collider off).
                 if (upgradeLevel <= upgrades.Count) {
                     if (StoreInventory.GetGoodUpgradeLevel(Assets.PAN1_ITEM_ID) < upgradeLevel) {
                         switch (upgradeLevel) {
@@ -132,11 +132,6 @@ public class StoreItemUpgradeAble : StoreItem {
                                 break;
                         }
                     }
-                }
-                else {
-                    // "NON" marks a maxed row, and turning off the collider stops further clicks.
-                    price.text = "NON";
-                    GetComponent<BoxCollider>().enabled = false;
                 }
             }
 			// Refreshes from the stored level rather than the event argument, so the display
