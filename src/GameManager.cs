@@ -897,6 +897,7 @@ public class GameManager : MonoBehaviour {
             purchaseConfirmationScript.MessageLabel.text = "Do You Want To Unlock One Pan For " + Assets.PAN6.PurchaseType.GetPrice() + " Coins ?";
             purchaseConfirmationScript.purchaseID = Assets.PAN6_ITEM_ID;
         }
+        purchaseConfirmationScript.headerLabel.text = "Pan";
         purchaseConfirmationScript.isUpgrade = false;
         purchaseConfirmationScript.showPanel();
         // Gameplay freezes while the dialog is open. CloseStore or the dialog must set timeScale

@@ -343,7 +343,9 @@ public class GameplayTests : GameTest
         Do("click InfoOK", "click PurchaseNo");
         Assert.Equal(1f, Time.timeScale);
         Coins(250);
-        Do("click Pan1", "wait 0.5", "click PurchaseNo", "click BuyPan2", "wait 0.5", "click PurchaseYes", "wait 0.5");
+        Do("click Pan1", "wait 0.5", "click PurchaseNo", "click BuyPan2", "wait 0.5");
+        Assert.Equal("Pan", Text("PurchaseHeader"));
+        Do("click PurchaseYes", "wait 0.5");
         Assert.Equal(1, Balance(Assets.PAN2_ITEM_ID));
         Assert.Equal("You have successfully purchased a Pan", Text("InfoMessage"));
         Assert.True(Game.stoveHolder[1].isSpotFree && Game.stoveHolder[1].panCollider.enabled);
