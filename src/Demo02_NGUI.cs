@@ -110,6 +110,7 @@ public class Demo02_NGUI : MonoBehaviour {
     {
         m_Dialog.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		
+        StartCoroutine(DisableAllButtonsForSeconds(2f));
         StartCoroutine(DialogMoveIn(GUIAnimNGUI.ePosMove.UpperScreenEdge));
     }
 
@@ -117,6 +118,7 @@ public class Demo02_NGUI : MonoBehaviour {
     {
         m_Dialog.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		
+        StartCoroutine(DisableAllButtonsForSeconds(2f));
         StartCoroutine(DialogMoveIn(GUIAnimNGUI.ePosMove.LeftScreenEdge));
     }
 

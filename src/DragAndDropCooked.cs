@@ -24,7 +24,7 @@ public class DragAndDropCooked : UIDragDropItem
 	{
 		// The trash check comes before the cooked/burned checks, so any state can be discarded; it
 		// costs 5 coins.
-		if (surface.tag == KitchenItemNames.Trash) {
+		if (surface != null && surface.tag == KitchenItemNames.Trash) {
 			GameManager.instance.gameplayScreenScript.takeCoins (5);
 			GameManager.instance.isTrashSomething = true;
 			
@@ -41,9 +41,9 @@ public class DragAndDropCooked : UIDragDropItem
 			return;
 		}
 
-		// Raw items only go onto a pan; a raw item dropped on a non-pan tweens back.
+		// Raw items only go onto a pan; a raw item dropped on a non-pan, or on nothing, tweens back.
 		if (!isCooked && !isBurned) {
-            if (surface.tag == KitchenItemNames.PanTag)
+            if (surface != null && surface.tag == KitchenItemNames.PanTag)
             {
 				GameManager.instance.playClip (GameManager.instance.placeCookedItemOnPanClip);
                 StoveScript pan = surface.transform.parent.GetComponent<StoveScript>();
@@ -89,7 +89,7 @@ public class DragAndDropCooked : UIDragDropItem
 		}
 		else if (isCooked && !isBurned)
         {
-            if (surface.tag == KitchenItemNames.PlateTag)
+            if (surface != null && surface.tag == KitchenItemNames.PlateTag)
             {
 				GameManager.instance.playClip (GameManager.instance.placeOnPlateClip);
                 PlateScript plate = surface.GetComponent<PlateScript>();

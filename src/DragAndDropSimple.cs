@@ -12,8 +12,8 @@ public class DragAndDropSimple : UIDragDropItem
 	#region Release handler
 	protected override void OnDragDropRelease (GameObject surface)
 	{
-		// Only plates are valid targets; every other surface sends the item back and destroys it.
-		if (surface.tag == KitchenItemNames.PlateTag) {
+		// Only plates are valid targets; any other surface, or none, sends the item back and destroys it.
+		if (surface != null && surface.tag == KitchenItemNames.PlateTag) {
 			GameManager.instance.playClip (GameManager.instance.placeOnPlateClip);
 			PlateScript plateScript = surface.GetComponent<PlateScript>();
 			ItemNameScript itemNameScript = GetComponent<ItemNameScript>();

@@ -219,10 +219,9 @@ public class GamePlayScreenScript: ScreenScript
         coinsLabel.GetComponent<TweenScale>().PlayForward();
 
         coinsLabel.GetComponent<TweenColor>().ResetToBeginning();
-        // Color takes components in the 0 to 1 range, so values like 251 and 255 are passed
-        // through above 1 as they stand.
-        coinsLabel.GetComponent<TweenColor>().from = new Color(251f, 255f, 0f);
-        coinsLabel.GetComponent<TweenColor>().to = new Color(0f, 255f, 33f);
+        // Color takes components in the 0 to 1 range, so the 0 to 255 values are divided by 255.
+        coinsLabel.GetComponent<TweenColor>().from = new Color(251f / 255f, 1f, 0f);
+        coinsLabel.GetComponent<TweenColor>().to = new Color(0f, 1f, 33f / 255f);
         coinsLabel.GetComponent<TweenColor>().PlayForward();
 
         GameManager.instance.playClip(GameManager.instance.purchaseClip);

@@ -63,7 +63,7 @@ public class LevelCompleteScreenScript : ScreenScript
 			// *100 is applied.
 			float temp = GameManager.instance.levelTime/GameManager.instance.totalTime*100;
 			UtilityScript.debugLog(temp.ToString());
-			if (temp > 20) {
+			if (temp >= 10) {
 				for (int i = 0; i < 2; i++) {					 
 					stars [i].SetActive (true);
 						stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);

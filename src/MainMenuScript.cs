@@ -213,15 +213,15 @@ public class MainMenuScript : MonoBehaviour {
 
 	void checkPerfectKitchen()
 	{
-		// The flag is set before sign-in is known, so when not signed in the achievement is never
-		// unlocked later from here.
+		// The flag is set only once the achievement is unlocked, so when not signed in a later check
+		// unlocks it.
 		if(PlayerPrefs.GetInt(PlayerPrefsTags.perfectKitchenAchievement , 0) == 0 && StoreInventory.GetItemBalance(Assets.PlATE_LEVEL_3_ID) > 0 && StoreInventory.GetItemBalance(Assets.LEVEL_3_ALL_PAN_ID) > 0 && StoreInventory.GetItemBalance(Assets.PAN2_ITEM_ID) > 0 && StoreInventory.GetItemBalance(Assets.PAN3_ITEM_ID) > 0 && StoreInventory.GetItemBalance(Assets.PAN4_ITEM_ID) > 0 && StoreInventory.GetItemBalance(Assets.PAN5_ITEM_ID) > 0 && StoreInventory.GetItemBalance(Assets.PAN6_ITEM_ID) > 0)
 		{
-			PlayerPrefs.SetInt(PlayerPrefsTags.perfectKitchenAchievement, 1);
 			string achievementID = AchievementsTags.achievement_perfect_kitchen;
 			if (GooglePlayCenterWrapper.isSignedIn())
 			{
 				GooglePlayCenterWrapper.unlockAchievement(achievementID );
+				PlayerPrefs.SetInt(PlayerPrefsTags.perfectKitchenAchievement, 1);
 				
 			}
 			else 

@@ -16,7 +16,13 @@ public class PauseScreenScript : ScreenScript {
 	{
 		if(!isMusicOn)
 		{
-			// Gameplay music plays at 0.7 instead of full volume.
+			// Gameplay music plays at 0.7 instead of full volume. When Start found music off, no
+			// track was started, so one is picked and started here.
+			if (!GameManager.instance.musicAudioSource.isPlaying)
+			{
+				GameManager.instance.musicAudioSource.clip = GameManager.instance.audioMusics[UnityEngine.Random.Range (0 , GameManager.instance.audioMusics.Length)];
+				GameManager.instance.musicAudioSource.Play();
+			}
 			GameManager.instance.musicAudioSource.volume = 0.7f;
 			musicSprite.spriteName = "musicOn";
 			

@@ -211,8 +211,8 @@ public class StoreItem : MonoBehaviour {
 
 
     /// <summary>
-    /// Awards the achievement once; the PlayerPrefs flag is set before the unlock call, so when not
-    /// signed in the sign-in is started but the unlock is not retried here.
+    /// Awards the achievement once; the PlayerPrefs flag is set with the unlock call, so when not
+    /// signed in the sign-in is started and a later check unlocks it.
     /// </summary>
     void checkPerfectKitchen() {
         if ( PlayerPrefs.GetInt(PlayerPrefsTags.perfectKitchenAchievement, 0) == 0 &&
@@ -223,11 +223,10 @@ public class StoreItem : MonoBehaviour {
                     StoreInventory.GetItemBalance(Assets.PAN4_ITEM_ID) > 0 &&
                     StoreInventory.GetItemBalance(Assets.PAN5_ITEM_ID) > 0 &&
                     StoreInventory.GetItemBalance(Assets.PAN6_ITEM_ID) > 0) {
-            PlayerPrefs.SetInt(PlayerPrefsTags.perfectKitchenAchievement, 1);
-
             string achievementID = AchievementsTags.achievement_perfect_kitchen;
             if (GooglePlayCenterWrapper.isSignedIn()) {
                 GooglePlayCenterWrapper.unlockAchievement(achievementID);
+                PlayerPrefs.SetInt(PlayerPrefsTags.perfectKitchenAchievement, 1);
             } else {
                 GooglePlayCenterWrapper.beginSignIn();
             }

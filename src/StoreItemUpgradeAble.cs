@@ -150,11 +150,10 @@ public class StoreItemUpgradeAble : StoreItem {
                     StoreInventory.GetItemBalance(Assets.PAN4_ITEM_ID) > 0 &&
                     StoreInventory.GetItemBalance(Assets.PAN5_ITEM_ID) > 0 &&
                     StoreInventory.GetItemBalance(Assets.PAN6_ITEM_ID) > 0) {
-            PlayerPrefs.SetInt(PlayerPrefsTags.perfectKitchenAchievement, 1);
-
             string achievementID = AchievementsTags.achievement_perfect_kitchen;
             if (GooglePlayCenterWrapper.isSignedIn()) {
                 GooglePlayCenterWrapper.unlockAchievement(achievementID);
+                PlayerPrefs.SetInt(PlayerPrefsTags.perfectKitchenAchievement, 1);
             } else {
                 GooglePlayCenterWrapper.beginSignIn();
             }

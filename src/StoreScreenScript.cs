@@ -76,8 +76,8 @@ public class StoreScreenScript : MonoBehaviour {
 
     public void addCoins(){
         coinsLabel.GetComponent<TweenColor>().ResetToBeginning();
-        // NGUI Color takes 0 to 1 channels; values above 1 here make the tween target plain green.
-        coinsLabel.GetComponent<TweenColor>().to = new Color(0f,255f,33f,255f);
+        // NGUI Color takes 0 to 1 channels, so the 0 to 255 green is divided by 255.
+        coinsLabel.GetComponent<TweenColor>().to = new Color(0f,1f,33f/255f,1f);
         coinsLabel.GetComponent<TweenColor>().PlayForward();
         coinsLabel.GetComponent<TweenScale>().ResetToBeginning();
         coinsLabel.GetComponent<TweenScale>().PlayForward();

@@ -202,6 +202,7 @@ public class GameplayTests : GameTest
     [InlineData(0.15f, false, 2)]
     [InlineData(0.05f, false, 1)]
     [InlineData(0.5f, true, 2)]
+    [InlineData(0.15f, true, 2)]
     public void G7_StarsFollowTheTimeLeftAndTrashingCapsThemAtTwo(float share, bool trash, int stars)
     {
         PlayerPrefs.SetInt("rated", 1);

@@ -47,6 +47,8 @@ public class MainMenuTests : GameTest
         Level("Breakfast", 2);
         Assert.Equal(new[] { "musicOff", "soundOff" }, new[] { "PauseMusic", "PauseSound" }.Select(n => Get<UISprite>(n).spriteName));
         Assert.Equal(0f, Game.musicAudioSource.volume);
+        Do("click TargetPlay", "wait 1", "click Pause", "wait 0.5", "click PauseMusic");
+        Assert.True(Game.musicAudioSource.isPlaying && Game.musicAudioSource.clip != null);
     }
 
     [Fact]
