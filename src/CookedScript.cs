@@ -111,7 +111,7 @@ public class CookedScript : MonoBehaviour
             }
             else
             {
-                burn.gameObject.SetActive(true);
+                burn.SetActive(true);
                 fryAlpha = fry.AddComponent<TweenAlpha>();
                 fryAlpha.ignoreTimeScale = false;
                 // With auto stop the fry fade is never played, so the food stays fully visible.

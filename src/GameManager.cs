@@ -624,7 +624,7 @@ public class GameManager : MonoBehaviour {
             if (!isTimeSet) {
                 GameObject clipGameObject;
                 clipGameObject = new GameObject("clip");
-                timeUpAudioSource = clipGameObject.AddComponent<AudioSource>() as AudioSource;
+                timeUpAudioSource = clipGameObject.AddComponent<AudioSource>();
                 timeUpAudioSource.bypassEffects = true;
                 timeUpAudioSource.bypassListenerEffects = true;
                 timeUpAudioSource.bypassReverbZones = true;
@@ -947,7 +947,7 @@ public class GameManager : MonoBehaviour {
         // Each call creates a temporary object so overlapping clips do not cut each other off. It
         // is destroyed once the clip's length has passed.
         GameObject clipGameObject = new GameObject("clip");
-        AudioSource source = clipGameObject.AddComponent<AudioSource>() as AudioSource;
+        AudioSource source = clipGameObject.AddComponent<AudioSource>();
         source.bypassEffects = true;
         source.bypassListenerEffects = true;
         source.bypassReverbZones = true;

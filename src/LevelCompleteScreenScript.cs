@@ -142,12 +142,12 @@ public class LevelCompleteScreenScript : ScreenScript
     private void calculateTime(float to)
     {
         // Ignores the parameter and animates up to the field time.
-        iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", time, "time", 1, "onupdate", "ontweenUpdateTime", "oncomplete", "ontweenCompleteTime"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", time, "time", 1, "onupdate", "ontweenUpdateTime", "oncomplete", "ontweenCompleteTime"));
     }
     
     private void calCulateCoins(int to)
     {
-        iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", coins, "time", 1, "onupdate", "ontweenUpdateCoins", "oncomplete", "ontweenCompleteCoins"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", coins, "time", 1, "onupdate", "ontweenUpdateCoins", "oncomplete", "ontweenCompleteCoins"));
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ public class LevelCompleteScreenScript : ScreenScript
 
     private void calculateTotal(float to)
     {
-        iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", to, "time", 1, "onupdate", "ontweenUpdateTotal", "oncomplete", "ontweenCompleteTotal"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", to, "time", 1, "onupdate", "ontweenUpdateTotal", "oncomplete", "ontweenCompleteTotal"));
     }
 
     private void ontweenUpdateTotal(int newValue)
