@@ -11,11 +11,10 @@ public class DragAndDropCooked : UIDragDropItem
 		// Captured on every press, so a rejected drop tweens back to wherever this drag began.
 		GameManager.instance.returnPosition = transform.position;
 		CookedScript cookedscript = GetComponent<CookedScript> ();
-		if (cookedscript != null)
+		if (cookedscript != null) {
 			cookedscript.smokeHolder.SetActive (false);
-		CookedScript cookedScriptPerm = GetComponent<CookedScript> ();
-		if (cookedScriptPerm != null)
-			cookedScriptPerm.StopCooking ();
+			cookedscript.StopCooking ();
+		}
 		base.OnPress (isPressed);
 	}
 	

@@ -622,8 +622,7 @@ public class GameManager : MonoBehaviour {
             // isTimeSet ensures the time-up sound is created and played only once per level. The
             // AudioSource is kept in timeUpAudioSource so that level completion can silence it.
             if (!isTimeSet) {
-                GameObject clipGameObject;
-                clipGameObject = new GameObject("clip");
+                GameObject clipGameObject = new GameObject("clip");
                 timeUpAudioSource = clipGameObject.AddComponent<AudioSource>();
                 timeUpAudioSource.bypassEffects = true;
                 timeUpAudioSource.bypassListenerEffects = true;
@@ -672,9 +671,7 @@ public class GameManager : MonoBehaviour {
         // "5completedFastFood". A value of 2 means the level is completed and 1 means it is
         // unlocked. The next level is marked unlocked even after level 40.
         PlayerPrefs.SetInt(levelNo + "completed" + gameMode, 2);
-        int temp = levelNo;
-        temp++;
-        PlayerPrefs.SetInt(temp + "completed" + gameMode, 1);
+        PlayerPrefs.SetInt((levelNo + 1) + "completed" + gameMode, 1);
         if (this.levelNo == 8 || this.levelNo == 16 || this.levelNo == 24 || this.levelNo == 32
             || this.levelNo == 40) {
             showAchievement(this.levelNo, this.gameMode);

@@ -205,9 +205,7 @@ public class LevelCompleteScreenScript : ScreenScript
     public void Next()
     {
         // Stores the next level number and tells the main menu to open level selection.
-        int a = GameManager.instance.levelNo;
-        a = a+1;
-        PlayerPrefs.SetInt(PlayerPrefsTags.LEVELNO, a);
+        PlayerPrefs.SetInt(PlayerPrefsTags.LEVELNO, GameManager.instance.levelNo + 1);
 
         PlayerPrefs.SetString(PlayerPrefsTags.WhatToLoad, PlayerPrefsTags.LEVELSELECTION);
 
