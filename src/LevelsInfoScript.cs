@@ -83,7 +83,7 @@ public class LevelsInfoScript : MonoBehaviour {
 		// Only open or completed levels start play; locked presses do nothing.
 		if(levelState >= 1 && levelState <= 2)
 		{
-			PlayerPrefs.SetInt("levelno",levelToLoad);
+			PlayerPrefs.SetInt(PlayerPrefsTags.LEVELNO,levelToLoad);
 
 			PlayerPrefs.SetInt("load",1);
 

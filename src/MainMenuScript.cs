@@ -627,14 +627,14 @@ void onStoreInitialized()
 		if(go.name == "Breakfast")
 		{
 			ConsoliGSSUtills.logScreen("Breakfast level Selection");
-			PlayerPrefs.SetInt(PlayerPrefsTags.GAMEMODE , 1 );
+			PlayerPrefs.SetInt(PlayerPrefsTags.GAMEMODE , (int)GameManager.GameMode.BreakFast );
 			UtilityScript.debugLog(go.name);
 		}
 		else
 			if(go.name == "FastFood")
 		{
 			ConsoliGSSUtills.logScreen("FastFood level Selection");
-			PlayerPrefs.SetInt(PlayerPrefsTags.GAMEMODE , 2 );
+			PlayerPrefs.SetInt(PlayerPrefsTags.GAMEMODE , (int)GameManager.GameMode.FastFood );
 			UtilityScript.debugLog(go.name);
 		}
 		
