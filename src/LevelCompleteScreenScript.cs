@@ -53,8 +53,8 @@ public class LevelCompleteScreenScript : ScreenScript
 				stars [i].GetComponent<GUIAnimNGUI> ().MoveIn (GUIAnimSystemNGUI.eGUIMove.Self);
 				yield return new WaitForSeconds(0.5f);
 			}
-            int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
-            if(stara <3)
+            int savedStars = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
+            if(savedStars <3)
             PlayerPrefs.SetInt(GameManager.instance.levelNo+ "stars"+GameManager.instance.gameMode, 3);
 		} else {
 			if(GameManager.instance.isTrashSomething)
@@ -70,8 +70,8 @@ public class LevelCompleteScreenScript : ScreenScript
 					
 						yield return new WaitForSeconds(0.5f);
 				}
-                int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
-                if(stara <2)
+                int savedStars = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
+                if(savedStars <2)
 				PlayerPrefs.SetInt(GameManager.instance.levelNo+ "stars" + GameManager.instance.gameMode, 2);
 			} else {
 				for (int i = 0; i < 1; i++) {				 
@@ -80,8 +80,8 @@ public class LevelCompleteScreenScript : ScreenScript
 					
 						yield return new WaitForSeconds(0.5f);
 				}
-                int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
-                if(stara <1)
+                int savedStars = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
+                if(savedStars <1)
 				PlayerPrefs.SetInt(GameManager.instance.levelNo + "stars" + GameManager.instance .gameMode, 1);
 				}
 				
@@ -96,8 +96,8 @@ public class LevelCompleteScreenScript : ScreenScript
 					
 						yield return new WaitForSeconds(0.5f);
 				}
-                int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
-                if(stara <3)
+                int savedStars = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
+                if(savedStars <3)
 				PlayerPrefs.SetInt(GameManager.instance.levelNo + "stars" +GameManager.instance.gameMode , 3);
 			
 			}
@@ -108,8 +108,8 @@ public class LevelCompleteScreenScript : ScreenScript
 					
 						yield return new WaitForSeconds(0.5f);
 				}
-                int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
-                if(stara <2)
+                int savedStars = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
+                if(savedStars <2)
 				PlayerPrefs.SetInt(GameManager.instance.levelNo + "stars" + GameManager.instance .gameMode, 2);
 				
 			} else if(temp < 10) {
@@ -119,8 +119,8 @@ public class LevelCompleteScreenScript : ScreenScript
 					
 						yield return new WaitForSeconds(0.5f);
 				}
-                int stara = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
-                if(stara <1)
+                int savedStars = PlayerPrefs.GetInt(GameManager.instance.levelNo + "stars" + GameManager.instance.gameMode , 0);
+                if(savedStars <1)
 				PlayerPrefs.SetInt(GameManager.instance.levelNo + "stars" + GameManager.instance .gameMode, 1);
 				}
 			}

@@ -55,7 +55,7 @@ public class MainMenuScript : MonoBehaviour {
 	bool showProfileBool;
 
 	/// <summary>
-	/// Never assigned or read in the shown code.
+	/// Never assigned or read.
 	/// </summary>
 	static Dictionary<string, int> iu;
 

@@ -166,9 +166,9 @@ public class PlateScript : MonoBehaviour {
 		ts.duration = 0.2f;
 		// The parameter is set after Add, but before the tween plays, so the callback still
 		// receives the item.
-		EventDelegate ged = new EventDelegate(this, "ontweenscalefinished");
-		EventDelegate.Add(ts.onFinished, ged);
-		ged.parameters[0].value = itemToRemove;
+		EventDelegate finished = new EventDelegate(this, "ontweenscalefinished");
+		EventDelegate.Add(ts.onFinished, finished);
+		finished.parameters[0].value = itemToRemove;
 		ts.PlayForward();
 	}
 
@@ -180,10 +180,10 @@ public class PlateScript : MonoBehaviour {
 		if(totalOrders == 0) {
 			isComplete = true;
 
-			TweenScale tsbg = orderPanel.GetComponent<TweenScale>();
-			EventDelegate edd = new EventDelegate(this, "onGridScaleFinished");
-			EventDelegate.Add(tsbg.onFinished, edd);
-			tsbg.PlayReverse();
+			TweenScale panelScale = orderPanel.GetComponent<TweenScale>();
+			EventDelegate finished = new EventDelegate(this, "onGridScaleFinished");
+			EventDelegate.Add(panelScale.onFinished, finished);
+			panelScale.PlayReverse();
 		}
 	}
 
